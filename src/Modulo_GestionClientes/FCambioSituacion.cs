@@ -157,7 +157,6 @@ namespace Modulo_GestionClientes
                         return;                        
                     }
                 }
-                else
                     if (_FechaMaxima != null)
                     {
                         if ((DateTime)campo.Valor > _FechaMaxima.Value)

@@ -173,7 +173,7 @@ namespace Modulo_GestionClientes
 
       private void FConfiguracion_Load(object sender, EventArgs e)
       {
-         Text = Modulo_GestionClientes.Properties.Resources.ApartadoConfigCliente_DescripcionApartado;
+         Text = global::Modulo_GestionClientes.Properties.Resources.ApartadoConfigCliente_DescripcionApartado;
 
          bool permiteEliminar = false;
          PGNucleo.PGApartado apartado = ContenedorCliente.Sesion.Apartados.FirstOrDefault(a => a.ID == 3002);
@@ -236,8 +236,8 @@ namespace Modulo_GestionClientes
               pagina.Controls.Add(dg);
               dg.Dock = DockStyle.Fill;
 
-              dg.Columns.Add("Nombre", Modulo_GestionClientes.Properties.Resources.FConfiguracion_Provincias);
-              dg.Columns.Add("Codigo", Modulo_GestionClientes.Properties.Resources.FGestionPais_Codigo);
+              dg.Columns.Add("Nombre", global::Modulo_GestionClientes.Properties.Resources.FConfiguracion_Provincias);
+              dg.Columns.Add("Codigo", global::Modulo_GestionClientes.Properties.Resources.FGestionPais_Codigo);
               dg.Columns["Codigo"].Width = 70;
               dg.Columns["Nombre"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
           }
@@ -262,7 +262,7 @@ namespace Modulo_GestionClientes
           if (_KNPaises.SelectedPage == null)
               return;
 
-          if (!PGNucleo.PGMessageBox.Preguntar(Modulo_GestionClientes.Properties.Resources.FConfiguracion_EstaAccionEliminaraPermanentementeElPaisSelecc_Etc, Modulo_GestionClientes.Properties.Resources.FGestionPais_GestionDePaises))
+          if (!PGNucleo.PGMessageBox.Preguntar(global::Modulo_GestionClientes.Properties.Resources.FConfiguracion_EstaAccionEliminaraPermanentementeElPaisSelecc_Etc, global::Modulo_GestionClientes.Properties.Resources.FGestionPais_GestionDePaises))
               return;
 
 
@@ -273,7 +273,7 @@ namespace Modulo_GestionClientes
           {
               if (prov.PAC_Direccions.Count > 0)
               {
-                  PGNucleo.PGMessageBox.Avisar(Modulo_GestionClientes.Properties.Resources.FConfiguracion_NoSePuedeEliminarElRegistroDelPaisPorqueAlguna_Etc, Modulo_GestionClientes.Properties.Resources.FGestionPais_GestionDePaises);
+                  PGNucleo.PGMessageBox.Avisar(global::Modulo_GestionClientes.Properties.Resources.FConfiguracion_NoSePuedeEliminarElRegistroDelPaisPorqueAlguna_Etc, global::Modulo_GestionClientes.Properties.Resources.FGestionPais_GestionDePaises);
                   return;
               }
           }
@@ -298,13 +298,13 @@ namespace Modulo_GestionClientes
           string titulo;
           if (nuevo)
           {
-              titulo = Modulo_GestionClientes.Properties.Resources.FConfiguracion_InsertandoPais;
+              titulo = global::Modulo_GestionClientes.Properties.Resources.FConfiguracion_InsertandoPais;
           }
           else
           {
-              titulo = Modulo_GestionClientes.Properties.Resources.FConfiguracion_EditandoPais;
+              titulo = global::Modulo_GestionClientes.Properties.Resources.FConfiguracion_EditandoPais;
           }
-          string descripcion = Modulo_GestionClientes.Properties.Resources.FConfiguracion_IntroduzcaLaInformacionDelPaisYDeSusProvincias;
+          string descripcion = global::Modulo_GestionClientes.Properties.Resources.FConfiguracion_IntroduzcaLaInformacionDelPaisYDeSusProvincias;
           dialogo.OnAceptar += dialogo_OnAceptar;
           if (dialogo.Mostrar(titulo, descripcion, fg))
           {

@@ -25,9 +25,9 @@ namespace Modulo_GestionClientes
             PGTextoCompuesto TEXT = new PGTextoCompuesto();
             TEXT.Titulo = situacion.CLI_TipoSituacionCliente.Nombre;
             TEXT.Descripcion = "";
-            TEXT.AñadirApartado("", Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Motivo,
+            TEXT.AñadirApartado("", global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Motivo,
                 (situacion.CLI_TipoMotivoSituacionCliente == null ? "" : situacion.CLI_TipoMotivoSituacionCliente.Nombre));
-            TEXT.AñadirApartado("", Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Observaciones, (situacion.Observaciones == null ? "" : situacion.Observaciones));
+            TEXT.AñadirApartado("", global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Observaciones, (situacion.Observaciones == null ? "" : situacion.Observaciones));
 
             _DGVSituacion.Rows[fila].Cells["Fecha"].Value = situacion.Fecha;
             _DGVSituacion.Rows[fila].Cells["Info"].Value = TEXT;
@@ -53,13 +53,13 @@ namespace Modulo_GestionClientes
             if (_DGVSituacion.CurrentRow == null) return;
             CLI_SituacionCliente Entrada = _DGVSituacion.CurrentRow.Tag as CLI_SituacionCliente;
 
-            if (PGMessageBox.Preguntar(Modulo_GestionClientes.Properties.Resources.FGestionarHistoricoSituacion_DeseaContinuarYEliminarLaEntradaDelHistoricoDe_Etc,
-                Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionGestionarHistoricoSituacion))
+            if (PGMessageBox.Preguntar(global::Modulo_GestionClientes.Properties.Resources.FGestionarHistoricoSituacion_DeseaContinuarYEliminarLaEntradaDelHistoricoDe_Etc,
+                global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionGestionarHistoricoSituacion))
             {
                 if (EntidadCliente.ClienteActual.ListaHistoricoSituaciones.Where(x => x.ID != 0).OrderBy(x => x.ID).FirstOrDefault() == Entrada)
                 {
-                    PGMessageBox.Avisar(Modulo_GestionClientes.Properties.Resources.ApartadoCliente_AccionGestionarEstadoEliminarPrimeraEntrada,
-                        Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionGestionarHistoricoSituacion);
+                    PGMessageBox.Avisar(global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_AccionGestionarEstadoEliminarPrimeraEntrada,
+                        global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionGestionarHistoricoSituacion);
                     return;
                 }
 

@@ -60,28 +60,28 @@ namespace BD
         [Column(UpdateCheck = Never)] public int? IDImagen { get; set; }
         [Column(UpdateCheck = Never)] public int? IDDireccion { get; set; }
 
-        [Association(Storage = "_PAC_Imagen", ThisKey = "IDImagen", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "PAC_Imagen_PAC_Persona", Storage = "_PAC_Imagen", ThisKey = "IDImagen", OtherKey = "ID", IsForeignKey = true)]
         public PAC_Imagen PAC_Imagen
         {
             get { return _PAC_Imagen.Entity; }
             set { Relacion.Asignar(ref _PAC_Imagen, value, this, null, v => IDImagen = v == null ? (int?)null : v.ID); }
         }
-        [Association(Storage = "_PAC_Direccion", ThisKey = "IDDireccion", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "PAC_Direccion_PAC_Persona", Storage = "_PAC_Direccion", ThisKey = "IDDireccion", OtherKey = "ID", IsForeignKey = true)]
         public PAC_Direccion PAC_Direccion
         {
             get { return _PAC_Direccion.Entity; }
             set { Relacion.Asignar(ref _PAC_Direccion, value, this, null, v => IDDireccion = v == null ? (int?)null : v.ID); }
         }
-        [Association(Storage = "_CLI_Cliente", ThisKey = "ID", OtherKey = "IDPersona", IsUnique = true)]
+        [Association(Name = "PAC_Persona_CLI_Cliente", Storage = "_CLI_Cliente", ThisKey = "ID", OtherKey = "IDPersona", IsUnique = true)]
         public CLI_Cliente CLI_Cliente { get { return _CLI_Cliente.Entity; } }
-        [Association(Storage = "_TRA_Trabajador", ThisKey = "ID", OtherKey = "IDPersona", IsUnique = true)]
+        [Association(Name = "PAC_Persona_TRA_Trabajador", Storage = "_TRA_Trabajador", ThisKey = "ID", OtherKey = "IDPersona", IsUnique = true)]
         public TRA_Trabajador TRA_Trabajador { get { return _TRA_Trabajador.Entity; } }
         // Relaciones en las que esta persona es el contacto
-        [Association(Storage = "_CLI_Cliente_Contactos", ThisKey = "ID", OtherKey = "IDPersona")]
+        [Association(Name = "PAC_Persona_CLI_Cliente_Contacto", Storage = "_CLI_Cliente_Contactos", ThisKey = "ID", OtherKey = "IDPersona")]
         public EntitySet<CLI_Cliente_Contacto> CLI_Cliente_Contactos { get { return _CLI_Cliente_Contactos; } }
-        [Association(Storage = "_REC_Recursos", ThisKey = "ID", OtherKey = "IDPersona")]
+        [Association(Name = "PAC_Persona_REC_Recurso", Storage = "_REC_Recursos", ThisKey = "ID", OtherKey = "IDPersona")]
         public EntitySet<REC_Recurso> REC_Recursos { get { return _REC_Recursos; } }
-        [Association(Storage = "_LAV_Prendas", ThisKey = "ID", OtherKey = "IDPersona")]
+        [Association(Name = "PAC_Persona_LAV_Prenda", Storage = "_LAV_Prendas", ThisKey = "ID", OtherKey = "IDPersona")]
         public EntitySet<LAV_Prenda> LAV_Prendas { get { return _LAV_Prendas; } }
     }
 
@@ -107,7 +107,7 @@ namespace BD
         [Column(IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = Never)] public int ID { get; set; }
         [Column(UpdateCheck = Never)] public string Nombre { get; set; }
         [Column(UpdateCheck = Never)] public int? IDPersona { get; set; }
-        [Association(Storage = "_PAC_Persona", ThisKey = "IDPersona", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "PAC_Persona_REC_Recurso", Storage = "_PAC_Persona", ThisKey = "IDPersona", OtherKey = "ID", IsForeignKey = true)]
         public PAC_Persona PAC_Persona
         {
             get { return _PAC_Persona.Entity; }
@@ -120,7 +120,7 @@ namespace BD
     {
         EntityRef<PAC_Persona> _PAC_Persona;
         [Column(IsPrimaryKey = true, UpdateCheck = Never)] public int IDPersona { get; set; }
-        [Association(Storage = "_PAC_Persona", ThisKey = "IDPersona", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "PAC_Persona_TRA_Trabajador", Storage = "_PAC_Persona", ThisKey = "IDPersona", OtherKey = "ID", IsForeignKey = true)]
         public PAC_Persona PAC_Persona
         {
             get { return _PAC_Persona.Entity; }
@@ -145,16 +145,16 @@ namespace BD
 
         [Column(IsPrimaryKey = true, UpdateCheck = Never)] public int IDPersona { get; set; }
 
-        [Association(Storage = "_PAC_Persona", ThisKey = "IDPersona", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "PAC_Persona_CLI_Cliente", Storage = "_PAC_Persona", ThisKey = "IDPersona", OtherKey = "ID", IsForeignKey = true)]
         public PAC_Persona PAC_Persona
         {
             get { return _PAC_Persona.Entity; }
             set { Relacion.Asignar(ref _PAC_Persona, value, this, null, v => IDPersona = v == null ? 0 : v.ID); }
         }
         // Contactos de este cliente
-        [Association(Storage = "_CLI_Cliente_Contactos", ThisKey = "IDPersona", OtherKey = "IDCliente")]
+        [Association(Name = "CLI_Cliente_CLI_Cliente_Contacto", Storage = "_CLI_Cliente_Contactos", ThisKey = "IDPersona", OtherKey = "IDCliente")]
         public EntitySet<CLI_Cliente_Contacto> CLI_Cliente_Contactos { get { return _CLI_Cliente_Contactos; } }
-        [Association(Storage = "_CLI_SituacionClientes", ThisKey = "IDPersona", OtherKey = "IDCliente")]
+        [Association(Name = "CLI_Cliente_CLI_SituacionCliente", Storage = "_CLI_SituacionClientes", ThisKey = "IDPersona", OtherKey = "IDCliente")]
         public EntitySet<CLI_SituacionCliente> CLI_SituacionClientes { get { return _CLI_SituacionClientes; } }
     }
 
@@ -171,19 +171,19 @@ namespace BD
         [Column(UpdateCheck = Never)] public string Relacion { get; set; }
         [Column(UpdateCheck = Never)] public string Observaciones { get; set; }
 
-        [Association(Storage = "_CLI_Cliente", ThisKey = "IDCliente", OtherKey = "IDPersona", IsForeignKey = true, DeleteOnNull = true)]
+        [Association(Name = "CLI_Cliente_CLI_Cliente_Contacto", Storage = "_CLI_Cliente", ThisKey = "IDCliente", OtherKey = "IDPersona", IsForeignKey = true, DeleteOnNull = true)]
         public CLI_Cliente CLI_Cliente
         {
             get { return _CLI_Cliente.Entity; }
             set { BD.Relacion.Asignar(ref _CLI_Cliente, value, this, p => p.CLI_Cliente_Contactos, v => IDCliente = v == null ? 0 : v.IDPersona); }
         }
-        [Association(Storage = "_PAC_Persona", ThisKey = "IDPersona", OtherKey = "ID", IsForeignKey = true, DeleteOnNull = true)]
+        [Association(Name = "PAC_Persona_CLI_Cliente_Contacto", Storage = "_PAC_Persona", ThisKey = "IDPersona", OtherKey = "ID", IsForeignKey = true, DeleteOnNull = true)]
         public PAC_Persona PAC_Persona
         {
             get { return _PAC_Persona.Entity; }
             set { BD.Relacion.Asignar(ref _PAC_Persona, value, this, p => p.CLI_Cliente_Contactos, v => IDPersona = v == null ? 0 : v.ID); }
         }
-        [Association(Storage = "_CLI_TipoRelacionContacto", ThisKey = "IDTipoRelacionContacto", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "CLI_TipoRelacionContacto_CLI_Cliente_Contacto", Storage = "_CLI_TipoRelacionContacto", ThisKey = "IDTipoRelacionContacto", OtherKey = "ID", IsForeignKey = true)]
         public CLI_TipoRelacionContacto CLI_TipoRelacionContacto
         {
             get { return _CLI_TipoRelacionContacto.Entity; }
@@ -212,19 +212,19 @@ namespace BD
         [Column(UpdateCheck = Never)] public int? IDTipoMotivoSituacionCliente { get; set; }
         [Column(UpdateCheck = Never)] public string Observaciones { get; set; }
 
-        [Association(Storage = "_CLI_Cliente", ThisKey = "IDCliente", OtherKey = "IDPersona", IsForeignKey = true, DeleteOnNull = true)]
+        [Association(Name = "CLI_Cliente_CLI_SituacionCliente", Storage = "_CLI_Cliente", ThisKey = "IDCliente", OtherKey = "IDPersona", IsForeignKey = true, DeleteOnNull = true)]
         public CLI_Cliente CLI_Cliente
         {
             get { return _CLI_Cliente.Entity; }
             set { Relacion.Asignar(ref _CLI_Cliente, value, this, p => p.CLI_SituacionClientes, v => IDCliente = v == null ? 0 : v.IDPersona); }
         }
-        [Association(Storage = "_CLI_TipoSituacionCliente", ThisKey = "IDTipoSituacionCliente", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "CLI_TipoSituacionCliente_CLI_SituacionCliente", Storage = "_CLI_TipoSituacionCliente", ThisKey = "IDTipoSituacionCliente", OtherKey = "ID", IsForeignKey = true)]
         public CLI_TipoSituacionCliente CLI_TipoSituacionCliente
         {
             get { return _CLI_TipoSituacionCliente.Entity; }
             set { Relacion.Asignar(ref _CLI_TipoSituacionCliente, value, this, null, v => IDTipoSituacionCliente = v == null ? 0 : v.ID); }
         }
-        [Association(Storage = "_CLI_TipoMotivoSituacionCliente", ThisKey = "IDTipoMotivoSituacionCliente", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "CLI_TipoMotivoSituacionCliente_CLI_SituacionCliente", Storage = "_CLI_TipoMotivoSituacionCliente", ThisKey = "IDTipoMotivoSituacionCliente", OtherKey = "ID", IsForeignKey = true)]
         public CLI_TipoMotivoSituacionCliente CLI_TipoMotivoSituacionCliente
         {
             get { return _CLI_TipoMotivoSituacionCliente.Entity; }
@@ -242,7 +242,7 @@ namespace BD
         {
             _CLI_Motivo_SituacionClientes = new EntitySet<CLI_Motivo_SituacionCliente>(x => x.CLI_TipoSituacionCliente = this, x => x.CLI_TipoSituacionCliente = null);
         }
-        [Association(Storage = "_CLI_Motivo_SituacionClientes", ThisKey = "ID", OtherKey = "IDTipoSituacionCliente")]
+        [Association(Name = "CLI_TipoSituacionCliente_CLI_Motivo_SituacionCliente", Storage = "_CLI_Motivo_SituacionClientes", ThisKey = "ID", OtherKey = "IDTipoSituacionCliente")]
         public EntitySet<CLI_Motivo_SituacionCliente> CLI_Motivo_SituacionClientes { get { return _CLI_Motivo_SituacionClientes; } }
     }
 
@@ -262,13 +262,13 @@ namespace BD
         [Column(IsPrimaryKey = true, UpdateCheck = Never)] public int IDTipoSituacionCliente { get; set; }
         [Column(IsPrimaryKey = true, UpdateCheck = Never)] public int IDTipoMotivoSituacionCliente { get; set; }
 
-        [Association(Storage = "_CLI_TipoSituacionCliente", ThisKey = "IDTipoSituacionCliente", OtherKey = "ID", IsForeignKey = true, DeleteOnNull = true)]
+        [Association(Name = "CLI_TipoSituacionCliente_CLI_Motivo_SituacionCliente", Storage = "_CLI_TipoSituacionCliente", ThisKey = "IDTipoSituacionCliente", OtherKey = "ID", IsForeignKey = true, DeleteOnNull = true)]
         public CLI_TipoSituacionCliente CLI_TipoSituacionCliente
         {
             get { return _CLI_TipoSituacionCliente.Entity; }
             set { Relacion.Asignar(ref _CLI_TipoSituacionCliente, value, this, p => p.CLI_Motivo_SituacionClientes, v => IDTipoSituacionCliente = v == null ? 0 : v.ID); }
         }
-        [Association(Storage = "_CLI_TipoMotivoSituacionCliente", ThisKey = "IDTipoMotivoSituacionCliente", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "CLI_TipoMotivoSituacionCliente_CLI_Motivo_SituacionCliente", Storage = "_CLI_TipoMotivoSituacionCliente", ThisKey = "IDTipoMotivoSituacionCliente", OtherKey = "ID", IsForeignKey = true)]
         public CLI_TipoMotivoSituacionCliente CLI_TipoMotivoSituacionCliente
         {
             get { return _CLI_TipoMotivoSituacionCliente.Entity; }
@@ -287,7 +287,7 @@ namespace BD
         [Column(IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = Never)] public int ID { get; set; }
         [Column(UpdateCheck = Never)] public string Nombre { get; set; }
         [Column(UpdateCheck = Never)] public string Codigo { get; set; }
-        [Association(Storage = "_PAC_Provincias", ThisKey = "ID", OtherKey = "IDPais")]
+        [Association(Name = "PAC_Pai_PAC_Provincia", Storage = "_PAC_Provincias", ThisKey = "ID", OtherKey = "IDPais")]
         public EntitySet<PAC_Provincia> PAC_Provincias { get { return _PAC_Provincias; } }
     }
 
@@ -302,13 +302,13 @@ namespace BD
         [Column(UpdateCheck = Never)] public string Nombre { get; set; }
         [Column(UpdateCheck = Never)] public string Codigo { get; set; }
         [Column(UpdateCheck = Never)] public int IDPais { get; set; }
-        [Association(Storage = "_PAC_Pai", ThisKey = "IDPais", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "PAC_Pai_PAC_Provincia", Storage = "_PAC_Pai", ThisKey = "IDPais", OtherKey = "ID", IsForeignKey = true)]
         public PAC_Pai PAC_Pai
         {
             get { return _PAC_Pai.Entity; }
             set { Relacion.Asignar(ref _PAC_Pai, value, this, p => p.PAC_Provincias, v => IDPais = v == null ? 0 : v.ID); }
         }
-        [Association(Storage = "_PAC_Direccions", ThisKey = "ID", OtherKey = "IDProvincia")]
+        [Association(Name = "PAC_Provincia_PAC_Direccion", Storage = "_PAC_Direccions", ThisKey = "ID", OtherKey = "IDProvincia")]
         public EntitySet<PAC_Direccion> PAC_Direccions { get { return _PAC_Direccions; } }
     }
 
@@ -319,7 +319,7 @@ namespace BD
         [Column(IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = Never)] public int ID { get; set; }
         [Column(UpdateCheck = Never)] public string Direccion { get; set; }
         [Column(UpdateCheck = Never)] public int? IDProvincia { get; set; }
-        [Association(Storage = "_PAC_Provincia", ThisKey = "IDProvincia", OtherKey = "ID", IsForeignKey = true)]
+        [Association(Name = "PAC_Provincia_PAC_Direccion", Storage = "_PAC_Provincia", ThisKey = "IDProvincia", OtherKey = "ID", IsForeignKey = true)]
         public PAC_Provincia PAC_Provincia
         {
             get { return _PAC_Provincia.Entity; }
@@ -340,7 +340,7 @@ namespace BD
         [Column(UpdateCheck = Never)] public int? IDColor { get; set; }
         [Column(UpdateCheck = Never)] public int? IDTalla { get; set; }
         [Column(UpdateCheck = Never)] public int? IDTemporada { get; set; }
-        [Association(Storage = "_PAC_Persona", ThisKey = "IDPersona", OtherKey = "ID", IsForeignKey = true, DeleteOnNull = true)]
+        [Association(Name = "PAC_Persona_LAV_Prenda", Storage = "_PAC_Persona", ThisKey = "IDPersona", OtherKey = "ID", IsForeignKey = true, DeleteOnNull = true)]
         public PAC_Persona PAC_Persona
         {
             get { return _PAC_Persona.Entity; }
@@ -374,7 +374,7 @@ namespace BD
     }
     #endregion
 
-    #region Tablas de la librería común (sin asociaciones)
+    #region Tablas de la librería común
     [Table(Name = "PAC_InfoPersonalizadaCampo")]
     public partial class PAC_InfoPersonalizadaCampo
     {
@@ -403,6 +403,8 @@ namespace BD
     [Table(Name = "CLI_TelefonoAgenda")]
     public partial class CLI_TelefonoAgenda
     {
+        EntityRef<CLI_Cliente> _CLI_Cliente;
+        EntityRef<PAC_Persona> _PAC_Persona;
         [Column(IsPrimaryKey = true, IsDbGenerated = true, UpdateCheck = Never)] public int ID { get; set; }
         [Column(UpdateCheck = Never)] public int IDCliente { get; set; }
         [Column(UpdateCheck = Never)] public string Telefono { get; set; }
@@ -414,6 +416,22 @@ namespace BD
         // 0 Fijo, 1 Móvil, 2 Trabajo, 3 Adicional
         [Column(UpdateCheck = Never)] public int? TipoTelefono { get; set; }
         [Column(UpdateCheck = Never)] public int? IDTelefonoCentro { get; set; }
+
+        // Asociaciones de un solo lado: la entrada de un cliente o contacto aún sin guardar recibe su ID al insertarse.
+        // Con nombre propio: sin él, LINQ to SQL las empareja con la primera asociación sin nombre del otro lado y, al
+        // borrar la entrada, deja a null esa otra referencia (p. ej. CLI_Cliente.PAC_Persona)
+        [Association(Name = "CLI_TelefonoAgenda_CLI_Cliente", Storage = "_CLI_Cliente", ThisKey = "IDCliente", OtherKey = "IDPersona", IsForeignKey = true)]
+        public CLI_Cliente CLI_Cliente
+        {
+            get { return _CLI_Cliente.Entity; }
+            set { Relacion.Asignar(ref _CLI_Cliente, value, this, null, v => IDCliente = v == null ? 0 : v.IDPersona); }
+        }
+        [Association(Name = "CLI_TelefonoAgenda_PAC_Persona", Storage = "_PAC_Persona", ThisKey = "IDPersonaContacto", OtherKey = "ID", IsForeignKey = true)]
+        public PAC_Persona PAC_Persona
+        {
+            get { return _PAC_Persona.Entity; }
+            set { Relacion.Asignar(ref _PAC_Persona, value, this, null, v => IDPersonaContacto = v == null ? (int?)null : v.ID); }
+        }
     }
 
     [Table(Name = "PAC_ListaTipo")]

@@ -10,7 +10,6 @@ using PGNucleo;
 using BD;
 using PAComun;
 using PAComun.Controles;
-using PAComun.Clases.Areas.Envios;
 using PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PATelefonoAgendaTelefonica;
 using PAComun.Clases.Areas.NewSistemaCodificaciones.AgendaTelefonica.PAAgenda;
 using PAComun.Clases.Areas.NewSistemaCodificaciones.Eventos;

@@ -189,7 +189,7 @@ namespace Modulo_GestionClientes
             }
             catch(Exception)
             {
-                throw new PGExcepcion_EliminarElemento(Modulo_GestionClientes.Properties.Resources.Entidad_Cliente_ErrorEliminandoClienteBD);
+                throw new PGExcepcion_EliminarElemento(global::Modulo_GestionClientes.Properties.Resources.Entidad_Cliente_ErrorEliminandoClienteBD);
             }
 
             return false;

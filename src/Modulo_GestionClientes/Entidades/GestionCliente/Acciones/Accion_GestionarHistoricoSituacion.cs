@@ -13,7 +13,7 @@ namespace Modulo_GestionClientes
         }
         public override string Grupo
         {
-            get { return Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Situacion; }
+            get { return global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Situacion; }
         }
         public override bool RequiereIDEntidad
         {
@@ -34,14 +34,14 @@ namespace Modulo_GestionClientes
         {
             get
             {
-                return Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionGestionarHistoricoSituacion;
+                return global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionGestionarHistoricoSituacion;
             }
         }
         public override string Descripcion
         {
             get
             {
-                return Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionGestionarHistoricoSituacionDescripcion;
+                return global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionGestionarHistoricoSituacionDescripcion;
             }
         }
         public override Image Imagen
@@ -63,7 +63,7 @@ namespace Modulo_GestionClientes
             f.EntidadCliente = e;
             
             PGDialogoModal D = new PGDialogoModal();
-            if (D.Mostrar(Modulo_GestionClientes.Properties.Resources.ApartadoCliente_HistoricoSituaciones + ": " + e.ClienteActual.PAC_Persona.NombreCompleto, "", f))
+            if (D.Mostrar(global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_HistoricoSituaciones + ": " + e.ClienteActual.PAC_Persona.NombreCompleto, "", f))
             {
                 e.DC.SubmitChanges();
 

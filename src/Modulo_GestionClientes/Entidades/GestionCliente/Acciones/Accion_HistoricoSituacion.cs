@@ -14,7 +14,7 @@ namespace Modulo_GestionClientes
         }
         public override string Grupo
         {
-            get { return Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Situacion; }
+            get { return global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Situacion; }
         }
         public override bool RequiereIDEntidad
         {
@@ -35,14 +35,14 @@ namespace Modulo_GestionClientes
         {
             get
             {
-                return Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionHistoricoSituacion;
+                return global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionHistoricoSituacion;
             }
         }
         public override string Descripcion
         {
             get
             {
-                return Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionHistoricoSituacionDescripcion;
+                return global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionHistoricoSituacionDescripcion;
             }
         }
         public override Image Imagen

@@ -13,7 +13,7 @@ namespace Modulo_GestionClientes
         }
         public override string Grupo
         {
-            get { return Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Situacion; }
+            get { return global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Situacion; }
         }
         public override bool RequiereIDEntidad
         {
@@ -34,14 +34,14 @@ namespace Modulo_GestionClientes
         {
             get
             {
-                return Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionCambioSituacion;
+                return global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionCambioSituacion;
             }
         }
         public override string Descripcion
         {
             get
             {
-                return Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionCambioSituacionDescripcion;
+                return global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_AccionCambioSituacionDescripcion;
             }
         }
         public override Image Imagen
