@@ -66,11 +66,13 @@ namespace Modulo_GestionClientes.Tests
         {
             _Respuestas.Enqueue(f =>
             {
-                if (f is T)
-                    respuesta((T)f);
-                else
+                try
                 {
-                    _Inesperados.Add("Se esperaba " + typeof(T).Name + " y se abrió " + f.GetType().Name + ": " + f.Text);
+                    respuesta((T)f);
+                }
+                catch (Exception ex)
+                {
+                    _Inesperados.Add("Respuesta a " + f.GetType().Name + " (" + f.Text + "): " + ex);
                     f.DialogResult = DialogResult.Cancel;
                 }
             });
@@ -124,6 +126,17 @@ namespace Modulo_GestionClientes.Tests
                 boton.PerformClick();
             else
                 Todos(raiz).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == nombre && i.Available).PerformClick();
+        }
+
+        protected static void Seleccionar(DataGridView tabla, int fila)
+        {
+            tabla.CurrentCell = tabla.Rows[fila].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+        }
+
+        // Un botón del panel de gestión con ese nombre
+        protected static void Pulsar(Control raiz, string panel, string boton)
+        {
+            Pulsar(Buscar<PGControlPanelGestion>(raiz, panel), boton);
         }
 
         // Un campo de un GestorClase, por su nombre

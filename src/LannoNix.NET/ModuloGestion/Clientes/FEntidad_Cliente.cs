@@ -584,7 +584,7 @@ namespace Modulo_GestionClientes
 			foreach (PATelefonoAgendaContacto item in _AgendaCliente.GetListaTelefonosContacto(cc.PAC_Persona))
 			{
 				_AgendaCliente.EliminarTelefonoDeAgenda(item);
-				foreach (DataGridViewRow row in _DGVAgenda.Rows)
+				foreach (DataGridViewRow row in _DGVAgenda.Rows.Cast<DataGridViewRow>().ToList())
 				{
 					if ((row.Tag as PATelefonoAgenda) == item)
 					{
