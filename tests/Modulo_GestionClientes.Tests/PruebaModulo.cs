@@ -52,7 +52,13 @@ namespace Modulo_GestionClientes.Tests
             if (_Respuestas.Count > 0)
             {
                 _Espera = 0;
-                _Respuestas.Dequeue()(dialogo);
+                // Mono no repite el tic de un reloj ocupado: otro reloj contesta los diálogos que se abran dentro
+                using (Timer anidado = new Timer { Interval = 40 })
+                {
+                    anidado.Tick += (s, e) => Responder();
+                    anidado.Start();
+                    _Respuestas.Dequeue()(dialogo);
+                }
             }
             else if (++_Espera > 75)
             {
@@ -137,6 +143,12 @@ namespace Modulo_GestionClientes.Tests
         protected static void Pulsar(Control raiz, string panel, string boton)
         {
             Pulsar(Buscar<PGControlPanelGestion>(raiz, panel), boton);
+        }
+
+        // Lo que ofrece la lista desplegable número "indice"
+        protected static List<string> Opciones(Control raiz, int indice)
+        {
+            return Todos(raiz).OfType<ComboBox>().ElementAt(indice).Items.Cast<object>().Select(x => x.ToString()).ToList();
         }
 
         // Un campo de un GestorClase, por su nombre
