@@ -83,7 +83,7 @@ namespace BD
         }
         public override int ExecuteNonQuery() { return Preparar().ExecuteNonQuery(); }
         public override object ExecuteScalar() { return Preparar().ExecuteScalar(); }
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior comportamiento) { return Preparar().ExecuteReader(comportamiento); }
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior comportamiento) { return new LectorSqlite(Preparar().ExecuteReader(comportamiento)); }
 
         // T-SQL de LINQ to SQL => SQLite: identidad, ';' entre sentencias y "SELECT TOP (n) ..." => "SELECT ... LIMIT n"
         // (en una subconsulta, el LIMIT va antes de su paréntesis de cierre)
@@ -102,6 +102,62 @@ namespace BD
             }
             return sql;
         }
+    }
+    #endregion
+
+    #region Lector
+    // SQLite da los enteros como Int64 y el modelo los lee como Int32, también cuando LINQ to SQL guarda en una DataTable
+    // las filas de una consulta abierta para lanzar otra (carga diferida dentro de un foreach)
+    class LectorSqlite : DbDataReader
+    {
+        readonly DbDataReader _Real;
+        public LectorSqlite(DbDataReader real) { _Real = real; }
+
+        static object Entero(object valor) { return valor is long && (long)valor >= int.MinValue && (long)valor <= int.MaxValue ? (int)(long)valor : valor; }
+        public override Type GetFieldType(int i) { Type tipo = _Real.GetFieldType(i); return tipo == typeof(long) ? typeof(int) : tipo; }
+        public override object GetValue(int i) { return Entero(_Real.GetValue(i)); }
+        public override int GetValues(object[] valores)
+        {
+            int n = _Real.GetValues(valores);
+            for (int i = 0; i < n; i++) valores[i] = Entero(valores[i]);
+            return n;
+        }
+        public override DataTable GetSchemaTable()
+        {
+            DataTable esquema = _Real.GetSchemaTable();
+            foreach (DataRow fila in esquema.Rows)
+                if ((Type)fila["DataType"] == typeof(long)) fila["DataType"] = typeof(int);
+            return esquema;
+        }
+        public override int GetInt32(int i) { return Convert.ToInt32(_Real.GetValue(i)); }
+        public override object this[int i] { get { return GetValue(i); } }
+        public override object this[string nombre] { get { return GetValue(GetOrdinal(nombre)); } }
+        public override int Depth { get { return _Real.Depth; } }
+        public override int FieldCount { get { return _Real.FieldCount; } }
+        public override bool HasRows { get { return _Real.HasRows; } }
+        public override bool IsClosed { get { return _Real.IsClosed; } }
+        public override int RecordsAffected { get { return _Real.RecordsAffected; } }
+        public override bool GetBoolean(int i) { return _Real.GetBoolean(i); }
+        public override byte GetByte(int i) { return _Real.GetByte(i); }
+        public override long GetBytes(int i, long o, byte[] b, int bo, int n) { return _Real.GetBytes(i, o, b, bo, n); }
+        public override char GetChar(int i) { return _Real.GetChar(i); }
+        public override long GetChars(int i, long o, char[] b, int bo, int n) { return _Real.GetChars(i, o, b, bo, n); }
+        public override string GetDataTypeName(int i) { return _Real.GetDataTypeName(i); }
+        public override DateTime GetDateTime(int i) { return _Real.GetDateTime(i); }
+        public override decimal GetDecimal(int i) { return _Real.GetDecimal(i); }
+        public override double GetDouble(int i) { return _Real.GetDouble(i); }
+        public override System.Collections.IEnumerator GetEnumerator() { return _Real.GetEnumerator(); }
+        public override float GetFloat(int i) { return _Real.GetFloat(i); }
+        public override Guid GetGuid(int i) { return _Real.GetGuid(i); }
+        public override short GetInt16(int i) { return _Real.GetInt16(i); }
+        public override long GetInt64(int i) { return _Real.GetInt64(i); }
+        public override string GetName(int i) { return _Real.GetName(i); }
+        public override int GetOrdinal(string nombre) { return _Real.GetOrdinal(nombre); }
+        public override string GetString(int i) { return _Real.GetString(i); }
+        public override bool IsDBNull(int i) { return _Real.IsDBNull(i); }
+        public override bool NextResult() { return _Real.NextResult(); }
+        public override bool Read() { return _Real.Read(); }
+        public override void Close() { _Real.Close(); }
     }
     #endregion
 }
