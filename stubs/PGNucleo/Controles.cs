@@ -123,7 +123,7 @@ namespace PGNucleo
         }
     }
 
-    // Columna que muestra un PGTextoCompuesto en varias líneas
+    // Columna que muestra un PGTextoCompuesto, sus partes en una línea
     public class PGDataGridViewColumn_Extra : DataGridViewColumn
     {
         private class CeldaExtra : DataGridViewTextBoxCell
@@ -131,13 +131,12 @@ namespace PGNucleo
             public override Type ValueType { get { return typeof(object); } }
             protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
             {
-                return value == null ? "" : value.ToString();
+                return value == null ? "" : value.ToString().Replace(Environment.NewLine, "  ·  ");
             }
         }
 
         public PGDataGridViewColumn_Extra() : base(new CeldaExtra())
         {
-            DefaultCellStyle.WrapMode = DataGridViewTriState.True;
         }
     }
 

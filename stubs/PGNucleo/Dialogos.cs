@@ -86,15 +86,18 @@ namespace PGNucleo
             control.Location = new Point(0, 0);
             _Contenido.Controls.Add(control);
             Size tamaño = control.Size;
-            ClientSize = new Size(Math.Max(tamaño.Width, 380), tamaño.Height + _Titulo.Height + _Descripcion.Height + _Botones.Height);
+            int ancho = Math.Max(TextRenderer.MeasureText(descripcion ?? "", _Descripcion.Font).Width + 20, Math.Max(tamaño.Width, 380));
+            ClientSize = new Size(ancho, tamaño.Height + _Titulo.Height + _Descripcion.Height + _Botones.Height);
             control.Visible = true;
+            // Al abrirse un diálogo modal se desactivan los demás formularios, también el que va dentro de éste
+            Shown += (s, e) => control.Enabled = true;
             return ShowDialog() == DialogResult.OK;
         }
     }
 
     public class PGMessageBox : KryptonForm
     {
-        private readonly Label _Mensaje = new Label { AutoSize = true, MaximumSize = new Size(420, 0), Location = new Point(12, 14) };
+        private readonly Label _Mensaje = new Label { Location = new Point(12, 14) };
         private readonly FlowLayoutPanel _Botones = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
 
         private PGMessageBox(string mensaje, string titulo, params string[] botones)
@@ -112,7 +115,8 @@ namespace PGNucleo
                 Button boton = new Button { Text = botones[i], Name = botones[i], DialogResult = i == 0 ? DialogResult.OK : DialogResult.No };
                 _Botones.Controls.Add(boton);
             }
-            ClientSize = new Size(Math.Max(_Mensaje.PreferredSize.Width + 24, 300), _Mensaje.PreferredSize.Height + 28 + _Botones.Height);
+            _Mensaje.Size = TextRenderer.MeasureText(mensaje, _Mensaje.Font, new Size(420, 0), TextFormatFlags.WordBreak) + new Size(4, 4);
+            ClientSize = new Size(Math.Max(_Mensaje.Width + 24, 300), _Mensaje.Height + 28 + _Botones.Height);
         }
 
         public string Mensaje { get { return _Mensaje.Text; } }
