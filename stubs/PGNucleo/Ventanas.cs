@@ -199,7 +199,7 @@ namespace PGNucleo
 
         public virtual void OnBotonEliminar()
         {
-            if (Entidad.ID == null || Entidad.ID == 0 || !PGMessageBox.Preguntar("¿Desea eliminar " + Entidad.NombreTipo + " " + Entidad.NombreElemento + "?", Text))
+            if (Entidad.ID == null || Entidad.ID == 0 || !PGMessageBox.Preguntar("¿Desea eliminar este elemento de forma permanente?" + Environment.NewLine + Entidad.NombreTipo + ": " + Entidad.NombreElemento, Text))
                 return;
             try
             {
