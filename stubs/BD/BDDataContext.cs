@@ -105,10 +105,8 @@ namespace BD
         public Table<PAC_Pai> PAC_Pais { get { return GetTable<PAC_Pai>(); } }
         public Table<PAC_Provincia> PAC_Provincias { get { return GetTable<PAC_Provincia>(); } }
         public Table<PAC_Direccion> PAC_Direccions { get { return GetTable<PAC_Direccion>(); } }
-        public Table<PAC_Imagen> PAC_Imagens { get { return GetTable<PAC_Imagen>(); } }
         public Table<PAC_TipoDocumento> PAC_TipoDocumentos { get { return GetTable<PAC_TipoDocumento>(); } }
         public Table<REC_Recurso> REC_Recursos { get { return GetTable<REC_Recurso>(); } }
-        public Table<TRA_Trabajador> TRA_Trabajadors { get { return GetTable<TRA_Trabajador>(); } }
         public Table<LAV_Prenda> LAV_Prendas { get { return GetTable<LAV_Prenda>(); } }
         public Table<LAV_TipoPrenda> LAV_TipoPrendas { get { return GetTable<LAV_TipoPrenda>(); } }
         public Table<LAV_Color> LAV_Colors { get { return GetTable<LAV_Color>(); } }

@@ -10,7 +10,7 @@ namespace PGNucleo
 {
     public static class PGLog
     {
-        public static string Fichero = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LannoNix.log");
+        private static readonly string Fichero = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LannoNix.log");
 
         public static void LogError(string mensaje, Exception ex)
         {

@@ -311,12 +311,6 @@ namespace PGNucleo
                 base.InsertItem(index, item);
                 _Gestor.Colocar();
             }
-            protected override void RemoveItem(int index)
-            {
-                this[index].Gestor = null;
-                base.RemoveItem(index);
-                _Gestor.Colocar();
-            }
             protected override void ClearItems()
             {
                 foreach (Campo campo in this)

@@ -191,7 +191,6 @@ namespace PGNucleo
 
         private PGVentanaCliente Mostrar(PGVentanaCliente ventana, PGApartado apartado)
         {
-            ventana.Apartado = apartado;
             ventana.SoloLectura = !Sesion.PermisoApartado[apartado].Modificar;
             ToolStripDropDownButton menu = new ToolStripDropDownButton("Acciones") { Name = "Acciones" };
             foreach (IGrouping<string, PGAccionApartado> grupo in Acciones.Where(a => a.IDApartado == apartado.ID).GroupBy(a => a.Grupo))
@@ -217,7 +216,7 @@ namespace PGNucleo
             return ventana;
         }
 
-        public bool PuedeEjecutar(PGAccionApartado accion, PGVentanaCliente ventana)
+        private bool PuedeEjecutar(PGAccionApartado accion, PGVentanaCliente ventana)
         {
             return !accion.RequiereIDEntidad || IDEntidad(ventana) > 0;
         }

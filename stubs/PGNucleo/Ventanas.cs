@@ -119,7 +119,6 @@ namespace PGNucleo
     // La ventana de un apartado: lo que reciben las acciones
     public class PGVentanaCliente : PGVentana
     {
-        internal PGApartado Apartado;
         private bool _Cerrar;
 
         // Al cerrar con cambios sin guardar, se pregunta
