@@ -83,6 +83,11 @@ namespace Modulo_GestionClientes
 		{
             _GCSituacion.OrigenDatos = _Objeto;
             _GCSituacion.EscribirDatosEnControles();
+            if (OrigenDatos.CLI_TipoSituacionCliente != null)
+            {
+                _GCSituacion["IDTipoSituacionCliente"].Valor = OrigenDatos.IDTipoSituacionCliente;
+                _GCSituacion["IDTipoMotivoSituacionCliente"].Valor = OrigenDatos.IDTipoMotivoSituacionCliente;
+            }
 
 		}
 

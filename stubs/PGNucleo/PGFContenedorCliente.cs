@@ -234,6 +234,8 @@ namespace PGNucleo
             try
             {
                 accion.EjecutarAccion(IDEntidad(ventana), ventana);
+                if (accion.ModificaDatos && ventana is PGVentanaEntidad)
+                    ((PGVentanaEntidad)ventana).Recargar();
             }
             catch (Exception ex)
             {

@@ -50,6 +50,7 @@ namespace PGNucleo
             _Botones.Controls.AddRange(new Control[] { cerrar, _Aceptar, _Nuevo });
             Controls.AddRange(new Control[] { _Tabla, _Botones, _Filtro, _Descripcion, _Titulo });
             CancelButton = cerrar;
+            cerrar.Click += (s, e) => Close();
             _Filtro.TextChanged += (s, e) => MostrarFilas();
             _Aceptar.Click += (s, e) => Elegir();
             _Tabla.CellDoubleClick += (s, e) => { if (_Aceptar.Visible && e.RowIndex >= 0) Elegir(); };

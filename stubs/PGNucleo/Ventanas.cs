@@ -196,6 +196,16 @@ namespace PGNucleo
         {
         }
 
+        // Tras una acción que modifica datos, la entidad se lee de nuevo de la base de datos, en un contexto nuevo
+        internal void Recargar()
+        {
+            int id = Entidad.ID.Value;
+            Entidad.Dispose();
+            Entidad.Cargar(id);
+            Formulario.EscribirDatosEnControles();
+            ActualizarTitulo();
+        }
+
         public virtual void OnBotonEliminar()
         {
             if (Entidad.ID == null || Entidad.ID == 0 || !PGMessageBox.Preguntar("¿Desea eliminar este elemento de forma permanente?" + Environment.NewLine + Entidad.NombreTipo + ": " + Entidad.NombreElemento, Text))
@@ -214,7 +224,10 @@ namespace PGNucleo
 
         protected override bool HayCambiosSinGuardar()
         {
-            return Entidad != null && Entidad.HayDatosModificados();
+            if (Entidad == null)
+                return false;
+            Formulario.LeerDatosDeControles();
+            return Entidad.HayDatosModificados();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

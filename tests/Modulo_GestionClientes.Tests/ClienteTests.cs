@@ -93,8 +93,13 @@ namespace Modulo_GestionClientes.Tests
             FEntidad_Cliente ventana = AbrirCliente(id);
             Assert.Equal("Ana", Campo(ventana, "Nombre").Valor);
             Rellenar(ventana, "Apellido2", "García");
+            Mensaje("No");
+            ventana.Close();
+            Assert.True(ventana.Visible);
             ventana.OnBotonGuardar();
             Assert.Equal("Ana López García", BD().CLI_Clientes.Single().PAC_Persona.NombreCompleto);
+            ventana.Close();
+            Assert.False(ventana.Visible);
         }
 
         [Fact]

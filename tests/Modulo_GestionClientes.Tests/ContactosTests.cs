@@ -59,12 +59,21 @@ namespace Modulo_GestionClientes.Tests
         [Fact]
         public void LaRelacionDeUnContactoSeEditaYAlEliminarloSeBorraLaPersonaQueNadieMasUsa()
         {
-            FEntidad_Cliente ventana = AbrirCliente(CrearConContactoNuevo());
+            int id = CrearConContactoNuevo();
+            using (BDDataContext dc = BD())
+            {
+                dc.CLI_Cliente_Contactos.Single().Observaciones = "Hija mayor";
+                dc.SubmitChanges();
+            }
+            FEntidad_Cliente ventana = AbrirCliente(id);
             Seleccionar(Buscar<DataGridView>(ventana, "_DGVContactos"), 0);
-            Dialogo(d => Campo(d, "IDTipoRelacionContacto").Valor = 4);
+            object[] mostrado = null;
+            Dialogo(d => { mostrado = new[] { Campo(d, "IDTipoRelacionContacto").Valor, Campo(d, "Observaciones").Valor }; Campo(d, "IDTipoRelacionContacto").Valor = 4; });
             Pulsar(ventana, "_PanelContactos", "BotonEditar");
             ventana.OnBotonGuardar();
-            Assert.Equal(4, BD().CLI_Cliente_Contactos.Single().IDTipoRelacionContacto);
+            Assert.Equal(new object[] { 2, "Hija mayor" }, mostrado);
+            CLI_Cliente_Contacto editado = BD().CLI_Cliente_Contactos.Single();
+            Assert.Equal(new object[] { 4, "Hija mayor" }, new object[] { editado.IDTipoRelacionContacto, editado.Observaciones });
 
             Seleccionar(Buscar<DataGridView>(ventana, "_DGVContactos"), 0);
             Mensaje("Sí");

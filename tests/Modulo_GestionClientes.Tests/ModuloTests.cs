@@ -51,8 +51,10 @@ namespace Modulo_GestionClientes.Tests
             PGModulo modulo = Contenedor.Modulos.Single();
             DataGridView clientes = Buscar<DataGridView>(Contenedor.AbrirVistaInforme(modulo.VistasInforme[0]));
             Assert.Equal(new[] { "Ana", "Luis" }, clientes.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Nombre"].Value).OrderBy(x => x));
-            DataGridView historico = Buscar<DataGridView>(Contenedor.AbrirVistaInforme(modulo.VistasInforme[1]));
-            Assert.Equal(2, historico.Rows.Count);
+            PGVisorInformes vista = Contenedor.AbrirVistaInforme(modulo.VistasInforme[1]);
+            Assert.Equal(2, Buscar<DataGridView>(vista).Rows.Count);
+            Pulsar(vista, "Cerrar");
+            Assert.False(vista.Visible);
         }
     }
 }

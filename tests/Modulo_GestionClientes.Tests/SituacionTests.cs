@@ -48,7 +48,14 @@ namespace Modulo_GestionClientes.Tests
             Assert.Equal(Texto("ApartadoCliente_FechaIncorrecta"), error);
             CLI_SituacionCliente actual = BD().CLI_Clientes.Single().SituacionActualCliente;
             Assert.Equal(new int?[] { 3, 4 }, new[] { actual.IDTipoSituacionCliente, actual.IDTipoMotivoSituacionCliente });
+            ventana.OnBotonGuardar();
             Assert.Equal("Baja definitiva", Situacion(ventana));
+
+            // La ficha trabaja sobre el cliente releído: al eliminarlo no queda su nueva situación
+            Mensaje("Sí");
+            Mensaje("Sí");
+            ventana.OnBotonEliminar();
+            Assert.Empty(BD().CLI_SituacionClientes);
         }
 
         [Fact]
@@ -60,8 +67,8 @@ namespace Modulo_GestionClientes.Tests
             {
                 ingreso = dc.CLI_SituacionClientes.Single().Fecha;
                 dc.CLI_SituacionClientes.InsertAllOnSubmit(new[] {
-                    new CLI_SituacionCliente { IDCliente = id, IDTipoSituacionCliente = 1, Fecha = ingreso.AddDays(1) },
-                    new CLI_SituacionCliente { IDCliente = id, IDTipoSituacionCliente = 2, Fecha = ingreso.AddDays(2) } });
+                    new CLI_SituacionCliente { IDCliente = id, IDTipoSituacionCliente = 2, IDTipoMotivoSituacionCliente = 2, Fecha = ingreso.AddDays(1) },
+                    new CLI_SituacionCliente { IDCliente = id, IDTipoSituacionCliente = 1, Fecha = ingreso.AddDays(2) } });
                 dc.SubmitChanges();
             }
             FEntidad_Cliente ventana = AbrirCliente(id);
@@ -91,7 +98,9 @@ namespace Modulo_GestionClientes.Tests
             Assert.Equal(Texto("ApartadoCliente_FechaIncorrecta"), error);
             Assert.Equal(Texto("ApartadoCliente_AccionGestionarEstadoEliminarPrimeraEntrada"), Mensajes[1]);
             Assert.Equal(new[] { ingreso.AddHours(30), ingreso }, BD().CLI_SituacionClientes.OrderByDescending(s => s.Fecha).Select(s => s.Fecha));
-            Assert.Equal("Ausencia temporal", Situacion(ventana));
+            CLI_SituacionCliente editada = BD().CLI_Clientes.Single().SituacionActualCliente;
+            Assert.Equal(new int?[] { 2, 2 }, new[] { editada.IDTipoSituacionCliente, editada.IDTipoMotivoSituacionCliente });
+            Assert.Equal("Hospitalización", Situacion(ventana));
         }
 
         [Fact]

@@ -456,6 +456,8 @@ namespace Modulo_GestionClientes
 			campoObservaciones.Altura = 80;
 			gc.Configuracion.Add(campoCombo);
 			gc.Configuracion.Add(campoObservaciones);
+			gc.EscribirDatosEnControles();
+			gc["IDTipoRelacionContacto"].Valor = cc.IDTipoRelacionContacto;
 			PGDialogoModal p = new PGDialogoModal();
 			p.OnAceptar += new PGDialogoModal.Delegate_General(Dialogo_OnAceptar);
 			if (p.Mostrar(Properties.Resources.FEntidad_Cliente_EditandoRelacion, descripcion, gc))
