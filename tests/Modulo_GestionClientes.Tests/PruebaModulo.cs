@@ -39,6 +39,9 @@ namespace Modulo_GestionClientes.Tests
             _Reloj.Stop();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
+            // los finalizadores de esta prueba (SQLite, GDI+) se ejecutan ahora y no a la vez que la siguiente
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             Assert.Empty(_Inesperados);
             Assert.Empty(_Respuestas);
         }
