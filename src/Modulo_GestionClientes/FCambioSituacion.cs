@@ -96,7 +96,7 @@ namespace Modulo_GestionClientes
             _GCSituacion.LeerDatosDeControles();
             CLI_SituacionCliente objeto = this.OrigenDatos;
 
-            if (objeto.IDTipoSituacionCliente != (int)_GCSituacion["IDTipoSituacionCliente"].Valor)
+            if (objeto.IDTipoSituacionCliente != (int?)_GCSituacion["IDTipoSituacionCliente"].Valor)
             {
                 objeto.CLI_TipoSituacionCliente = null;
                 if (_GCSituacion["IDTipoSituacionCliente"].Valor != null)
@@ -116,6 +116,8 @@ namespace Modulo_GestionClientes
                     }
                 }
             }
+            else
+                objeto.CLI_TipoMotivoSituacionCliente = null;
         }
 
         public bool Validar()

@@ -43,6 +43,8 @@ namespace Modulo_GestionClientes
       #region Métodos Motivos Situación
       private void CargarListaMotivosSituacion()
       {
+          while (_NavMotivoSituacion.Pages.Count > 0)
+              _NavMotivoSituacion.Pages.First().Dispose();
           _NavMotivoSituacion.Pages.Clear();
 
          foreach (BD.CLI_TipoSituacionCliente sit in _ListaTipoSituacion)

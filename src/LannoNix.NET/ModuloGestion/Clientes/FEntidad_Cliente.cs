@@ -403,19 +403,17 @@ namespace Modulo_GestionClientes
 						// Crear la relacion inversa, según se desée
 						CLI_Cliente_Contacto cc2 = new CLI_Cliente_Contacto();
 						cc2.IDTipoRelacionContacto = 1;
-						if (!VentanaEditarRelacion(cc2, String.Format(Properties.Resources.ApartadoCliente_EditarRelacionEntre, p.CLI_Cliente.PAC_Persona.NombreCompleto, Cliente.ClienteActual.PAC_Persona.NombreCompleto)))
+						if (VentanaEditarRelacion(cc2, String.Format(Properties.Resources.ApartadoCliente_EditarRelacionEntre, p.CLI_Cliente.PAC_Persona.NombreCompleto, Cliente.ClienteActual.PAC_Persona.NombreCompleto)))
 						{
-							cc.EliminarDeBD(Cliente.DC);
-							return;
+							cc2.PAC_Persona = Cliente.ClienteActual.PAC_Persona;
+							// De esta forma el cliente padre checkea la entrada en la BD, y la carga mediante SubmitChanges
+							p.CLI_Cliente.NuevoContacto(cc2, Cliente.DC);
+							// Añadimos los télefonos del nuevo contacto a la agenda
+							PAAgendaCliente.ActualizarTelefonosContactoEnAgenda(Cliente.DC, cc2);
+							// Si el cliente era conocido, tenemos que enviarle a su ventana el aviso de Agenda modificada. Lo añadimos
+							// a la lista de personas a las que notificar
+							this._IDClientesAgendaModificada.Add(cc2.IDCliente);
 						}
-						cc2.PAC_Persona = Cliente.ClienteActual.PAC_Persona;
-						// De esta forma el cliente padre checkea la entrada en la BD, y la carga mediante SubmitChanges
-						p.CLI_Cliente.NuevoContacto(cc2, Cliente.DC);
-						// Añadimos los télefonos del nuevo contacto a la agenda
-						PAAgendaCliente.ActualizarTelefonosContactoEnAgenda(Cliente.DC, cc2);
-						// Si el cliente era conocido, tenemos que enviarle a su ventana el aviso de Agenda modificada. Lo añadimos
-						// a la lista de personas a las que notificar
-						this._IDClientesAgendaModificada.Add(cc2.IDCliente);
 					}
 				}
 			}

@@ -72,6 +72,7 @@ namespace Modulo_GestionClientes
             }
 
             D.Dispose();
+            e.Dispose();
         }
 
         public override bool ModificaDatos

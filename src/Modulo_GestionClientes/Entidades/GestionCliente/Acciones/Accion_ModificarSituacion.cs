@@ -75,6 +75,7 @@ namespace Modulo_GestionClientes
                     (ventana as FEntidad_Cliente).ActualizarSituacionCliente(e);
                 
             }
+            e.Dispose();
         }
 
         public override bool ModificaDatos
