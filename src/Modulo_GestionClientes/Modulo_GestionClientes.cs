@@ -127,7 +127,7 @@ namespace Modulo_GestionClientes
                     withBlock.Nombre = global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_VistaHistoricoClientes;
                     withBlock.Descripcion = global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_VistaHistoricoClientesDescripcion;
                     withBlock.ID = 3002;
-                    withBlock.ConfigBuscador = Buscadores.BuscadorHistoricoCliente((BD.CLI_Cliente)null);
+                    withBlock.ConfigBuscador = Buscadores.BuscadorHistoricoCliente(null);
                     lista.Add(withBlock);
                 }
 

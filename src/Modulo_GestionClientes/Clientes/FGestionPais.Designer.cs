@@ -190,26 +190,24 @@ namespace Modulo_GestionClientes
 
         public bool Validar()
         {
-            bool validar;
             if (!this._GCPais.ValidarCampos())
             {
-                validar = false;
+                return false;
             }
-            else if (this.DC.PAC_Pais.FirstOrDefault((PAC_Pai x) => x != this.Pais && x.Nombre == this._GCPais["Nombre"].Valor.ToString()) != null)
+            else if (this.DC.PAC_Pais.FirstOrDefault(x => x != this.Pais && x.Nombre == this._GCPais["Nombre"].Valor.ToString()) != null)
             {
                 PGMessageBox.Avisar(global::Modulo_GestionClientes.Properties.Resources.FGestionPais_YaExisteUnPaisConEseNombre, global::Modulo_GestionClientes.Properties.Resources.FGestionPais_GestionDePaises);
-                validar = false;
+                return false;
             }
             else if (this.Pais.PAC_Provincias.Count == 0)
             {
                 PGMessageBox.Avisar(global::Modulo_GestionClientes.Properties.Resources.FGestionPais_DebeIntroducirAlMenosUnaProvinciaAsociadaAlPai_Etc, global::Modulo_GestionClientes.Properties.Resources.FGestionPais_GestionDePaises);
-                validar = false;
+                return false;
             }
             else
             {
-                validar = true;
+                return true;
             }
-            return validar;
         }
 
         private void FGestionPais_Load(object sender, EventArgs e)
@@ -328,7 +326,7 @@ namespace Modulo_GestionClientes
         {
             GestorClase gc = (sender as PGDialogoModal).Control as GestorClase;
             PAC_Provincia prov = (gc.OrigenDatos as GestorClase.OrigenDatos_Objeto).Objeto as PAC_Provincia;
-            if (!this.Pais.PAC_Provincias.Any((PAC_Provincia x) => x != prov && x.Nombre == gc["Nombre"].Valor.ToString()))
+            if (!this.Pais.PAC_Provincias.Any(x => x != prov && x.Nombre == gc["Nombre"].Valor.ToString()))
             {
                 gc.LeerDatosDeControles();
                 return true;

@@ -89,19 +89,19 @@ namespace Modulo_GestionClientes
 			{
 				int i = _DGVAgenda.Rows.Add();
 				DataGridViewRow row = _DGVAgenda.Rows[i];
-				row.Cells[TELEFONO.Name].Value = (t as PATelefonoAgenda).Telefono;
-				row.Cells[NOMBRE.Name].Value = (t as PATelefonoAgenda).Nombre;
-				row.Cells[ALIAS.Name].Value = (t as PATelefonoAgenda).Alias ?? "";
-				row.Cells[ESCONTACTO.Name].Value = (t as PATelefonoAgenda) is PATelefonoAgendaContacto;
-				row.Cells[ESTFNOCENTRO.Name].Value = (t as PATelefonoAgenda) is PATelefonoAgendaCentro;
-				row.Cells[VISIBLE.Name].Value = (t as PATelefonoAgenda).Visible;
-				row.Cells[FAVORITO.Name].Value = (t as PATelefonoAgenda).Favorito;
+				row.Cells[TELEFONO.Name].Value = t.Telefono;
+				row.Cells[NOMBRE.Name].Value = t.Nombre;
+				row.Cells[ALIAS.Name].Value = t.Alias ?? "";
+				row.Cells[ESCONTACTO.Name].Value = t is PATelefonoAgendaContacto;
+				row.Cells[ESTFNOCENTRO.Name].Value = t is PATelefonoAgendaCentro;
+				row.Cells[VISIBLE.Name].Value = t.Visible;
+				row.Cells[FAVORITO.Name].Value = t.Favorito;
 				row.Tag = t;
 			}
 			// Mostramos la categoria correcta
 			if (Cliente.ClienteActual.IDPersona == 0)
 			{
-				this.CategoriaSeleccionada = (this.Categorias as List<PGCategoriaVentana>)[0];
+				this.CategoriaSeleccionada = this.Categorias[0];
 			}
 			List<LAV_Prenda> listaPrendas = Cliente.ClienteActual.PAC_Persona.LAV_Prendas.ToList<LAV_Prenda>();
 			_GridPrendas.Rows.Clear();
@@ -517,7 +517,7 @@ namespace Modulo_GestionClientes
 			gc.LeerDatosDeControles();
 			dialogoModal.Dispose();
 			CargarEntradaAgendaEnDGV(idRow, entradaAgendaCopia);
-			((PAAgenda)_AgendaCliente).ActualizarTelefonoEnAgenda(esDelCentro, entradaAgendaCopia.ID, entradaAgendaCopia.Telefono, entradaAgendaCopia.Nombre, entradaAgendaCopia.Visible, entradaAgendaCopia.Favorito, entradaAgendaCopia.Alias);
+			_AgendaCliente.ActualizarTelefonoEnAgenda(esDelCentro, entradaAgendaCopia.ID, entradaAgendaCopia.Telefono, entradaAgendaCopia.Nombre, entradaAgendaCopia.Visible, entradaAgendaCopia.Favorito, entradaAgendaCopia.Alias);
 			// Siempre se edita la agenda de un cliente, puesto que no se pueden editar los teléfonos del Centro
 			this._IDClientesAgendaModificada.Add(Cliente.ClienteActual.IDPersona);
 		}

@@ -54,9 +54,7 @@ namespace Modulo_GestionClientes
 
         public override void EjecutarAccion(int? idEntidad, PGVentanaCliente ventana)
         {
-            Entidad_Cliente e = null;
-
-            e = new Entidad_Cliente();
+            Entidad_Cliente e = new Entidad_Cliente();
             e.Cargar(idEntidad.Value);
             
             FGestionarHistoricoSituacion f = new FGestionarHistoricoSituacion();
