@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using PAComun;
 using PGNucleo;
@@ -86,24 +85,24 @@ namespace Modulo_GestionClientes
             {
                 var lista = new System.Collections.Generic.List<PGApartado>();
                 {
-                    PGApartado withBlock = new PGApartado();
-                    withBlock.Nombre = global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Clientes;
-                    withBlock.Descripcion = global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_DescripcionApartado;
-                    withBlock.Imagen = PAComun.Properties.Resources.Apartado_Cliente;
-                    withBlock.ID = 3001;
-                    withBlock.ClaseFormulario = typeof(FEntidad_Cliente);
-                    withBlock.Posicion = 1;
-                    lista.Add(withBlock);
+                    PGApartado apartado = new PGApartado();
+                    apartado.Nombre = global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_Clientes;
+                    apartado.Descripcion = global::Modulo_GestionClientes.Properties.Resources.ApartadoCliente_DescripcionApartado;
+                    apartado.Imagen = PAComun.Properties.Resources.Apartado_Cliente;
+                    apartado.ID = 3001;
+                    apartado.ClaseFormulario = typeof(FEntidad_Cliente);
+                    apartado.Posicion = 1;
+                    lista.Add(apartado);
                 }
                 {
-                    PGApartado withBlock = new PGApartado();
-                    withBlock.Nombre = global::Modulo_GestionClientes.Properties.Resources.ApartadoConfigCliente_Configuración;
-                    withBlock.Descripcion = global::Modulo_GestionClientes.Properties.Resources.ApartadoConfigCliente_DescripcionApartado;
-                    withBlock.Imagen = PAComun.Properties.Resources.Apartado_ConfiguracionGestionClientes;
-                    withBlock.ID = 3002;
-                    withBlock.ClaseFormulario = typeof(FConfiguracion);
-                    withBlock.Posicion = 2;
-                    lista.Add(withBlock);
+                    PGApartado apartado = new PGApartado();
+                    apartado.Nombre = global::Modulo_GestionClientes.Properties.Resources.ApartadoConfigCliente_Configuración;
+                    apartado.Descripcion = global::Modulo_GestionClientes.Properties.Resources.ApartadoConfigCliente_DescripcionApartado;
+                    apartado.Imagen = PAComun.Properties.Resources.Apartado_ConfiguracionGestionClientes;
+                    apartado.ID = 3002;
+                    apartado.ClaseFormulario = typeof(FConfiguracion);
+                    apartado.Posicion = 2;
+                    lista.Add(apartado);
                 }
                 return lista;
             }
@@ -115,20 +114,20 @@ namespace Modulo_GestionClientes
             {
                 var lista = new System.Collections.Generic.List<PGVistaInforme>();
                 {
-                    PGVistaInforme withBlock = new PGVistaInforme();
-                    withBlock.Nombre = global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_VistaClientes;
-                    withBlock.Descripcion = global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_VistaClientesDescripcion;
-                    withBlock.ID = 3001;
-                    withBlock.ConfigBuscador = Entidad_Cliente.BuscadorClientes;
-                    lista.Add(withBlock);
+                    PGVistaInforme vista = new PGVistaInforme();
+                    vista.Nombre = global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_VistaClientes;
+                    vista.Descripcion = global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_VistaClientesDescripcion;
+                    vista.ID = 3001;
+                    vista.ConfigBuscador = Entidad_Cliente.BuscadorClientes;
+                    lista.Add(vista);
                 }
                 {
-                    PGVistaInforme withBlock = new PGVistaInforme();
-                    withBlock.Nombre = global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_VistaHistoricoClientes;
-                    withBlock.Descripcion = global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_VistaHistoricoClientesDescripcion;
-                    withBlock.ID = 3002;
-                    withBlock.ConfigBuscador = Buscadores.BuscadorHistoricoCliente(null);
-                    lista.Add(withBlock);
+                    PGVistaInforme vista = new PGVistaInforme();
+                    vista.Nombre = global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_VistaHistoricoClientes;
+                    vista.Descripcion = global::Modulo_GestionClientes.Properties.Resources.ModuloCliente_VistaHistoricoClientesDescripcion;
+                    vista.ID = 3002;
+                    vista.ConfigBuscador = Buscadores.BuscadorHistoricoCliente(null);
+                    lista.Add(vista);
                 }
 
                 return lista;
