@@ -164,15 +164,15 @@ namespace Modulo_GestionClientes
                         return;                        
                     }
                 }
-                    if (_FechaMaxima != null)
+                if (_FechaMaxima != null)
+                {
+                    if ((DateTime)campo.Valor > _FechaMaxima.Value)
                     {
-                        if ((DateTime)campo.Valor > _FechaMaxima.Value)
-                        {
-                            campo.Error = Properties.Resources.ApartadoCliente_FechaIncorrecta;
-                            e.Cancel = true;
-                            return;
-                        }
+                        campo.Error = Properties.Resources.ApartadoCliente_FechaIncorrecta;
+                        e.Cancel = true;
+                        return;
                     }
+                }
             }
         }
     }
